@@ -1,8 +1,4 @@
-#nullable disable
-
 using System;
-using Microsoft.EntityFrameworkCore;
-using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
 
@@ -10,751 +6,251 @@ using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
 
 namespace Pelmenia.Dash.ProjectService.Migrations
 {
+    /// <inheritdoc />
     public partial class Init : Migration
     {
-        protected override void BuildTargetModel(ModelBuilder modelBuilder)
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
         {
-            modelBuilder
-                .HasAnnotation("_Abp_DatabaseProvider", Volo.Abp.EntityFrameworkCore.EfCoreDatabaseProvider.PostgreSql)
-                .HasAnnotation("ProductVersion", "6.0.5")
-                .HasAnnotation("Relational:MaxIdentifierLength", 63);
+            migrationBuilder.EnsureSchema(
+                name: "project");
 
-            NpgsqlModelBuilderExtensions.UseIdentityByDefaultColumns(modelBuilder);
-
-            modelBuilder.Entity("Pelmenia.Dash.ProjectService.Categories.Category", b =>
+            migrationBuilder.CreateTable(
+                name: "category",
+                schema: "project",
+                columns: table => new
                 {
-                    b.Property<int>("Id")
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("integer");
-
-                    NpgsqlPropertyBuilderExtensions.UseIdentityByDefaultColumn(b.Property<int>("Id"));
-
-                    b.Property<string>("CategoryColor")
-                        .HasMaxLength(6)
-                        .HasColumnType("varchar")
-                        .HasColumnName("categorycolor");
-
-                    b.Property<string>("CategoryName")
-                        .IsRequired()
-                        .HasMaxLength(50)
-                        .HasColumnType("varchar")
-                        .HasColumnName("name");
-
-                    b.Property<DateTime>("CreationTime")
-                        .HasColumnType("timestamp with time zone")
-                        .HasColumnName("CreationTime");
-
-                    b.Property<Guid?>("CreatorId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("CreatorId");
-
-                    b.Property<bool>("IsDeleted")
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("IsDeleted")
-                        .HasDefaultValue(false);
-
-                    b.Property<int?>("ParentCategoryId")
-                        .HasColumnType("int")
-                        .HasColumnName("parentcategoryid");
-
-                    b.Property<Guid?>("TenantId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("TenantId");
-
-                    b.HasKey("Id");
-
-                    b.HasIndex("ParentCategoryId")
-                        .HasDatabaseName("idx_projectcategoryparentid");
-
-                    b.ToTable("category", "project");
+                    Id = table.Column<int>(type: "integer", nullable: false)
+                        .Annotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.IdentityByDefaultColumn),
+                    parentcategoryid = table.Column<int>(type: "int", nullable: true),
+                    categorycolor = table.Column<string>(type: "varchar", maxLength: 6, nullable: true),
+                    name = table.Column<string>(type: "varchar", maxLength: 50, nullable: false),
+                    CreationTime = table.Column<DateTime>(type: "timestamp with time zone", nullable: false),
+                    CreatorId = table.Column<Guid>(type: "uuid", nullable: true),
+                    IsDeleted = table.Column<bool>(type: "boolean", nullable: false, defaultValue: false),
+                    TenantId = table.Column<Guid>(type: "uuid", nullable: true)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_category", x => x.Id);
+                    table.ForeignKey(
+                        name: "projectcategories_ibfk_1",
+                        column: x => x.parentcategoryid,
+                        principalSchema: "project",
+                        principalTable: "category",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
                 });
 
-            modelBuilder.Entity("Pelmenia.Dash.ProjectService.Companies.Company", b =>
+            migrationBuilder.CreateTable(
+                name: "company",
+                schema: "project",
+                columns: table => new
                 {
-                    b.Property<int>("Id")
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("integer");
-
-                    NpgsqlPropertyBuilderExtensions.UseIdentityByDefaultColumn(b.Property<int>("Id"));
-
-                    b.Property<string>("AddressCity")
-                        .HasMaxLength(100)
-                        .HasColumnType("varchar")
-                        .HasColumnName("city");
-
-                    b.Property<string>("AddressState")
-                        .HasMaxLength(100)
-                        .HasColumnType("varchar")
-                        .HasColumnName("state");
-
-                    b.Property<string>("AddressZip")
-                        .HasMaxLength(100)
-                        .HasColumnType("varchar")
-                        .HasColumnName("zip");
-
-                    b.Property<string>("Addressline1")
-                        .HasMaxLength(255)
-                        .HasColumnType("varchar")
-                        .HasColumnName("addressline1");
-
-                    b.Property<string>("Addressline2")
-                        .HasMaxLength(255)
-                        .HasColumnType("varchar")
-                        .HasColumnName("addressline2");
-
-                    b.Property<string>("Cid")
-                        .HasMaxLength(20)
-                        .HasColumnType("varchar")
-                        .HasColumnName("cid");
-
-                    b.Property<Guid?>("ClientManagerUserId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("clientmanageruserid");
-
-                    b.Property<string>("CountryCode")
-                        .HasMaxLength(3)
-                        .HasColumnType("varchar")
-                        .HasColumnName("countrycode");
-
-                    b.Property<DateTime>("CreationTime")
-                        .HasColumnType("timestamp with time zone")
-                        .HasColumnName("CreationTime");
-
-                    b.Property<Guid?>("CreatorId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("CreatorId");
-
-                    b.Property<Guid?>("DeleterId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("DeleterId");
-
-                    b.Property<DateTime?>("DeletionTime")
-                        .HasColumnType("timestamp with time zone")
-                        .HasColumnName("DeletionTime");
-
-                    b.Property<string>("Email1")
-                        .HasMaxLength(100)
-                        .HasColumnType("varchar")
-                        .HasColumnName("email1");
-
-                    b.Property<string>("Email2")
-                        .HasMaxLength(100)
-                        .HasColumnType("varchar")
-                        .HasColumnName("email2");
-
-                    b.Property<string>("Email3")
-                        .HasMaxLength(100)
-                        .HasColumnType("varchar")
-                        .HasColumnName("email3");
-
-                    b.Property<string>("Fax")
-                        .HasMaxLength(100)
-                        .HasColumnType("varchar")
-                        .HasColumnName("fax");
-
-                    b.Property<long?>("Hubid")
-                        .HasColumnType("bigint")
-                        .HasColumnName("hubid");
-
-                    b.Property<int?>("IndustryCategoryid")
-                        .HasColumnType("int")
-                        .HasColumnName("industrycategoryid");
-
-                    b.Property<bool>("IsDeleted")
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("IsDeleted")
-                        .HasDefaultValue(false);
-
-                    b.Property<string>("Language")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasMaxLength(2)
-                        .HasColumnType("char(2)")
-                        .HasColumnName("language")
-                        .HasDefaultValue("EN");
-
-                    b.Property<DateTime?>("LastModificationTime")
-                        .HasColumnType("timestamp with time zone")
-                        .HasColumnName("LastModificationTime");
-
-                    b.Property<Guid?>("LastModifierId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("LastModifierId");
-
-                    b.Property<string>("LoginBackgroundColor")
-                        .HasColumnType("varchar")
-                        .HasColumnName("loginbackgroundcolor");
-
-                    b.Property<string>("LogoImage")
-                        .HasColumnType("varchar")
-                        .HasColumnName("logoimage");
-
-                    b.Property<string>("LogoUploadedtoServer")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasMaxLength(20)
-                        .HasColumnType("varchar")
-                        .HasColumnName("logouploadedtoserver")
-                        .HasDefaultValue("webserver1");
-
-                    b.Property<string>("Name")
-                        .IsRequired()
-                        .HasMaxLength(255)
-                        .HasColumnType("varchar")
-                        .HasColumnName("name");
-
-                    b.Property<string>("Phone")
-                        .HasMaxLength(100)
-                        .HasColumnType("varchar")
-                        .HasColumnName("phone");
-
-                    b.Property<string>("PrivateNotes")
-                        .HasColumnType("text")
-                        .HasColumnName("privatenotes");
-
-                    b.Property<string>("Profile")
-                        .HasColumnType("text")
-                        .HasColumnName("profile");
-
-                    b.Property<string>("Status")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasMaxLength(10)
-                        .HasColumnType("char(10)")
-                        .HasColumnName("status")
-                        .HasDefaultValue("active");
-
-                    b.Property<Guid?>("TenantId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("TenantId");
-
-                    b.Property<string>("Website")
-                        .HasMaxLength(255)
-                        .HasColumnType("varchar")
-                        .HasColumnName("website");
-
-                    b.HasKey("Id");
-
-                    b.HasAlternateKey("Name");
-
-                    b.ToTable("company", "project");
+                    Id = table.Column<int>(type: "integer", nullable: false)
+                        .Annotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.IdentityByDefaultColumn),
+                    city = table.Column<string>(type: "varchar", maxLength: 100, nullable: true),
+                    state = table.Column<string>(type: "varchar", maxLength: 100, nullable: true),
+                    zip = table.Column<string>(type: "varchar", maxLength: 100, nullable: true),
+                    addressline1 = table.Column<string>(type: "varchar", maxLength: 255, nullable: true),
+                    addressline2 = table.Column<string>(type: "varchar", maxLength: 255, nullable: true),
+                    cid = table.Column<string>(type: "varchar", maxLength: 20, nullable: true),
+                    clientmanageruserid = table.Column<Guid>(type: "uuid", nullable: true),
+                    countrycode = table.Column<string>(type: "varchar", maxLength: 3, nullable: true),
+                    CreationTime = table.Column<DateTime>(type: "timestamp with time zone", nullable: false),
+                    CreatorId = table.Column<Guid>(type: "uuid", nullable: true),
+                    DeleterId = table.Column<Guid>(type: "uuid", nullable: true),
+                    DeletionTime = table.Column<DateTime>(type: "timestamp with time zone", nullable: true),
+                    email1 = table.Column<string>(type: "varchar", maxLength: 100, nullable: true),
+                    email2 = table.Column<string>(type: "varchar", maxLength: 100, nullable: true),
+                    email3 = table.Column<string>(type: "varchar", maxLength: 100, nullable: true),
+                    fax = table.Column<string>(type: "varchar", maxLength: 100, nullable: true),
+                    hubid = table.Column<long>(type: "bigint", nullable: true),
+                    industrycategoryid = table.Column<int>(type: "int", nullable: true),
+                    IsDeleted = table.Column<bool>(type: "boolean", nullable: false, defaultValue: false),
+                    language = table.Column<string>(type: "char(2)", maxLength: 2, nullable: false, defaultValue: "EN"),
+                    LastModificationTime = table.Column<DateTime>(type: "timestamp with time zone", nullable: true),
+                    LastModifierId = table.Column<Guid>(type: "uuid", nullable: true),
+                    loginbackgroundcolor = table.Column<string>(type: "varchar", nullable: true),
+                    logoimage = table.Column<string>(type: "varchar", nullable: true),
+                    logouploadedtoserver = table.Column<string>(type: "varchar", maxLength: 20, nullable: false, defaultValue: "webserver1"),
+                    name = table.Column<string>(type: "varchar", maxLength: 255, nullable: false),
+                    phone = table.Column<string>(type: "varchar", maxLength: 100, nullable: true),
+                    privatenotes = table.Column<string>(type: "text", nullable: true),
+                    profile = table.Column<string>(type: "text", nullable: true),
+                    status = table.Column<string>(type: "char(10)", maxLength: 10, nullable: false, defaultValue: "active"),
+                    TenantId = table.Column<Guid>(type: "uuid", nullable: true),
+                    website = table.Column<string>(type: "varchar", maxLength: 255, nullable: true)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_company", x => x.Id);
+                    table.UniqueConstraint("AK_company_name", x => x.name);
                 });
 
-            modelBuilder.Entity("Pelmenia.Dash.ProjectService.Projects.Project", b =>
+            migrationBuilder.CreateTable(
+                name: "project",
+                schema: "project",
+                columns: table => new
                 {
-                    b.Property<int>("Id")
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("integer");
-
-                    NpgsqlPropertyBuilderExtensions.UseIdentityByDefaultColumn(b.Property<int>("Id"));
-
-                    b.Property<bool?>("AllowNotifyAnyone")
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectallownotifyanyone");
-
-                    b.Property<string>("Announcement")
-                        .HasColumnType("text")
-                        .HasColumnName("projectannouncement");
-
-                    b.Property<bool>("AnouncementIsOn")
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectannouncementison");
-
-                    b.Property<bool?>("AutoArchived")
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectautoarchived");
-
-                    b.Property<DateTime?>("AutoarchivedDatetime")
-                        .HasColumnType("timestamp with time zone")
-                        .HasColumnName("projectautoarchiveddatetime");
-
-                    b.Property<decimal?>("Budget")
-                        .HasPrecision(10, 2)
-                        .HasColumnType("numeric(10,2)")
-                        .HasColumnName("projectbudget");
-
-                    b.Property<int?>("CategoryId")
-                        .HasColumnType("integer")
-                        .HasColumnName("projectcategoryid");
-
-                    b.Property<int>("CompanyId")
-                        .HasColumnType("integer")
-                        .HasColumnName("companyid");
-
-                    b.Property<bool?>("Completed")
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectcompleted");
-
-                    b.Property<Guid?>("CompletedByUserId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("projectcompletedbyuserid");
-
-                    b.Property<DateTime?>("CompletedDateTime")
-                        .HasColumnType("timestamp with time zone")
-                        .HasColumnName("projectcompleteddatetime");
-
-                    b.Property<string>("ConcurrencyStamp")
-                        .IsConcurrencyToken()
-                        .HasMaxLength(40)
-                        .HasColumnType("character varying(40)")
-                        .HasColumnName("ConcurrencyStamp");
-
-                    b.Property<DateTime>("CreationTime")
-                        .HasColumnType("timestamp with time zone")
-                        .HasColumnName("CreationTime");
-
-                    b.Property<Guid?>("CreatorId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("CreatorId");
-
-                    b.Property<int>("DefaultPrivacy")
-                        .HasColumnType("integer")
-                        .HasColumnName("projectdefaultprivacy");
-
-                    b.Property<Guid?>("DeleterId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("DeleterId");
-
-                    b.Property<DateTime?>("DeletionTime")
-                        .HasColumnType("timestamp with time zone")
-                        .HasColumnName("DeletionTime");
-
-                    b.Property<int>("DepartmentId")
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("integer")
-                        .HasColumnName("departmentid")
-                        .HasDefaultValueSql("'0'::bigint");
-
-                    b.Property<string>("Description")
-                        .HasColumnType("text")
-                        .HasColumnName("projectdescription");
-
-                    b.Property<bool?>("DirectFileUploadEnabled")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectdirectfileuploadsenabled")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<string>("DropboxName")
-                        .HasMaxLength(50)
-                        .HasColumnType("character varying(50)")
-                        .HasColumnName("projectdropboxname");
-
-                    b.Property<bool?>("EmailAttachmentEnabled")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectemailattachmentsenabled")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("EmailNotificationsEnabled")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectemailnotificationsenabled")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<DateTime?>("EndDate")
-                        .HasColumnType("timestamp with time zone")
-                        .HasColumnName("projectenddate");
-
-                    b.Property<string>("ExtraProperties")
-                        .HasColumnType("text")
-                        .HasColumnName("ExtraProperties");
-
-                    b.Property<string>("HarvestEnabled")
-                        .HasColumnType("text")
-                        .HasColumnName("projectharvestenabled");
-
-                    b.Property<bool?>("HasArchivedActivity")
-                        .HasColumnType("boolean")
-                        .HasColumnName("projecthasarchivedactivity");
-
-                    b.Property<bool?>("IsBillable")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectisbillable")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool>("IsDeleted")
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("IsDeleted")
-                        .HasDefaultValue(false);
-
-                    b.Property<bool?>("IsOnboardingProject")
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectisonboardingproject");
-
-                    b.Property<bool?>("IsSampleProject")
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectissampleproject");
-
-                    b.Property<DateTime?>("LastActivityDate")
-                        .HasColumnType("timestamp with time zone")
-                        .HasColumnName("projectlastactivitydate");
-
-                    b.Property<DateTime?>("LastModificationTime")
-                        .HasColumnType("timestamp with time zone")
-                        .HasColumnName("LastModificationTime");
-
-                    b.Property<Guid?>("LastModifierId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("LastModifierId");
-
-                    b.Property<string>("Logo")
-                        .HasMaxLength(255)
-                        .HasColumnType("character varying(255)")
-                        .HasColumnName("projectlogo");
-
-                    b.Property<string>("LogoUploadedToServer")
-                        .ValueGeneratedOnAdd()
-                        .HasMaxLength(20)
-                        .HasColumnType("character varying(20)")
-                        .HasColumnName("projectlogouploadedtoserver")
-                        .HasDefaultValueSql("'webserver1'::character varying");
-
-                    b.Property<string>("Name")
-                        .HasMaxLength(255)
-                        .HasColumnType("character varying(255)")
-                        .HasColumnName("projectname");
-
-                    b.Property<bool?>("NotifyCommentIncludeAssigned")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectnotifycommentincludeassigned")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("NotifyCommentIncludeCommentators")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectnotifycommentincludecommentators")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("NotifyCommentIncludeCompleter")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectnotifycommentincludecompleter")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("NotifyCommentIncludeCreator")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectnotifycommentincludecreator")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("NotifyEveryone")
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectnotifyeveryone");
-
-                    b.Property<bool?>("NotifyFileEveryone")
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectnotifyfileeveryone");
-
-                    b.Property<bool?>("NotifyLinkEveryone")
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectnotifylinkeveryone");
-
-                    b.Property<bool?>("NotifyMessageEveryone")
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectnotifymessageeveryone");
-
-                    b.Property<bool?>("NotifyMilestoneAssignee")
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectnotifymilestoneassignee");
-
-                    b.Property<bool?>("NotifyNotebookEveryone")
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectnotifynotebookeveryone");
-
-                    b.Property<bool?>("NotifyPrivateItemEveryone")
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectnotifyprivateitemeveryone");
-
-                    b.Property<bool?>("NotifyTaskAssignee")
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectnotifytaskassignee");
-
-                    b.Property<bool?>("NotifybyEmailCommentIncludeAssigned")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectnotifybyemailcommentincludeassigned")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("NotifybyEmailCommentIncludeCommentators")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectnotifybyemailcommentincludecommentators")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("NotifybyEmailCommentIncludeCompleter")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectnotifybyemailcommentincludecompleter")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("NotifybyEmailCommentincludeCreator")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectnotifybyemailcommentincludecreator")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("NotifybyEmailMessageEveryone")
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectnotifybyemailmessageeveryone");
-
-                    b.Property<bool?>("NotifybyEmailTaskvEveryone")
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectnotifybyemailtaskeveryone");
-
-                    b.Property<int>("OverviewPage")
-                        .HasColumnType("integer")
-                        .HasColumnName("projectoverviewstartpage");
-
-                    b.Property<Guid?>("OwnerId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("projectownerid");
-
-                    b.Property<string>("Prefs")
-                        .HasColumnType("text")
-                        .HasColumnName("projectprefs");
-
-                    b.Property<int?>("PrivacyEnabled")
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("integer")
-                        .HasColumnName("projectprivacyenabled")
-                        .HasDefaultValueSql("'0'::smallint");
-
-                    b.Property<bool?>("ReplyByEmailEnabled")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectreplybyemailenabled")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("ShowPageBillingEnabled")
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectshowpagebilling");
-
-                    b.Property<bool?>("ShowPageBoard")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectshowpageboard")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("ShowPageComments")
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectshowpagecomments");
-
-                    b.Property<bool?>("ShowPageDashboard")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectshowpagedashboard")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("ShowPageFianance")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectshowpagefinance")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("ShowPageFiles")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectshowpagefiles")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("ShowPageFinance")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectshowpagefinance")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("ShowPageForms")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectshowpageforms")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("ShowPageGantt")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectshowpagegantt")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("ShowPageList")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectshowpagelist")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("ShowPageMessages")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectshowpagemessages")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("ShowPageMilestones")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectshowpagemilestones")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("ShowPageNotebook")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectshowpagenotebook")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("ShowPageRiskRegister")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectshowpageriskregister")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("ShowPageTable")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectshowpagetable")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("ShowPageTasks")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectshowpagetasks")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("ShowPageTime")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectshowpagetime")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("ShowPageWebLinks")
-                        .IsRequired()
-                        .ValueGeneratedOnAdd()
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectshowpageweblinks")
-                        .HasDefaultValueSql("true");
-
-                    b.Property<bool?>("SkipWeekends")
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectskipweekends");
-
-                    b.Property<DateTime?>("StartDate")
-                        .HasColumnType("timestamp with time zone")
-                        .HasColumnName("projectstartdate");
-
-                    b.Property<int>("StartPage")
-                        .ValueGeneratedOnUpdateSometimes()
-                        .HasColumnType("integer")
-                        .HasColumnName("projecttasksstartpage");
-
-                    b.Property<int>("Status")
-                        .HasColumnType("integer")
-                        .HasColumnName("projectstatus");
-
-                    b.Property<int>("TaskStartPage")
-                        .ValueGeneratedOnUpdateSometimes()
-                        .HasColumnType("integer")
-                        .HasColumnName("projecttasksstartpage");
-
-                    b.Property<Guid?>("TenantId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("TenantId");
-
-                    b.Property<int>("Type")
-                        .HasColumnType("integer")
-                        .HasColumnName("projecttype");
-
-                    b.Property<bool?>("XeroEnabled")
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectxeroenabled");
-
-                    b.HasKey("Id");
-
-                    b.HasIndex(new[] { "LastModificationTime" }, "idx_lastactivity");
-
-                    b.HasIndex(new[] { "CompanyId" }, "idx_project_companyid");
-
-                    b.HasIndex(new[] { "CategoryId" }, "idx_projectcategoryid");
-
-                    b.HasIndex(new[] { "DropboxName" }, "idx_projectdropboxunique")
-                        .IsUnique();
-
-                    b.HasIndex(new[] { "Name", "CompanyId" }, "idx_uniqueprojname")
-                        .IsUnique();
-
-                    b.ToTable("project", "project");
+                    Id = table.Column<int>(type: "integer", nullable: false)
+                        .Annotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.IdentityByDefaultColumn),
+                    projectcategoryid = table.Column<int>(type: "integer", nullable: true),
+                    companyid = table.Column<int>(type: "integer", nullable: false),
+                    projectallownotifyanyone = table.Column<bool>(type: "boolean", nullable: true),
+                    projectannouncement = table.Column<string>(type: "text", nullable: true),
+                    projectannouncementison = table.Column<bool>(type: "boolean", nullable: false),
+                    projectautoarchived = table.Column<bool>(type: "boolean", nullable: true),
+                    projectautoarchiveddatetime = table.Column<DateTime>(type: "timestamp with time zone", nullable: true),
+                    projectbudget = table.Column<decimal>(type: "numeric(10,2)", precision: 10, scale: 2, nullable: true),
+                    projectcompleted = table.Column<bool>(type: "boolean", nullable: true),
+                    projectcompletedbyuserid = table.Column<Guid>(type: "uuid", nullable: true),
+                    projectcompleteddatetime = table.Column<DateTime>(type: "timestamp with time zone", nullable: true),
+                    ConcurrencyStamp = table.Column<string>(type: "character varying(40)", maxLength: 40, nullable: true),
+                    CreationTime = table.Column<DateTime>(type: "timestamp with time zone", nullable: false),
+                    CreatorId = table.Column<Guid>(type: "uuid", nullable: true),
+                    projectdefaultprivacy = table.Column<int>(type: "integer", nullable: false),
+                    DeleterId = table.Column<Guid>(type: "uuid", nullable: true),
+                    DeletionTime = table.Column<DateTime>(type: "timestamp with time zone", nullable: true),
+                    departmentid = table.Column<int>(type: "integer", nullable: false, defaultValueSql: "'0'::bigint"),
+                    projectdescription = table.Column<string>(type: "text", nullable: true),
+                    projectdirectfileuploadsenabled = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectdropboxname = table.Column<string>(type: "character varying(50)", maxLength: 50, nullable: true),
+                    projectemailattachmentsenabled = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectemailnotificationsenabled = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectenddate = table.Column<DateTime>(type: "timestamp with time zone", nullable: true),
+                    ExtraProperties = table.Column<string>(type: "text", nullable: true),
+                    projectharvestenabled = table.Column<string>(type: "text", nullable: true),
+                    projecthasarchivedactivity = table.Column<bool>(type: "boolean", nullable: true),
+                    projectisbillable = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    IsDeleted = table.Column<bool>(type: "boolean", nullable: false, defaultValue: false),
+                    projectisonboardingproject = table.Column<bool>(type: "boolean", nullable: true),
+                    projectissampleproject = table.Column<bool>(type: "boolean", nullable: true),
+                    projectlastactivitydate = table.Column<DateTime>(type: "timestamp with time zone", nullable: true),
+                    LastModificationTime = table.Column<DateTime>(type: "timestamp with time zone", nullable: true),
+                    LastModifierId = table.Column<Guid>(type: "uuid", nullable: true),
+                    projectlogo = table.Column<string>(type: "character varying(255)", maxLength: 255, nullable: true),
+                    projectlogouploadedtoserver = table.Column<string>(type: "character varying(20)", maxLength: 20, nullable: true, defaultValueSql: "'webserver1'::character varying"),
+                    projectname = table.Column<string>(type: "character varying(255)", maxLength: 255, nullable: true),
+                    projectnotifycommentincludeassigned = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectnotifycommentincludecommentators = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectnotifycommentincludecompleter = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectnotifycommentincludecreator = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectnotifyeveryone = table.Column<bool>(type: "boolean", nullable: true),
+                    projectnotifyfileeveryone = table.Column<bool>(type: "boolean", nullable: true),
+                    projectnotifylinkeveryone = table.Column<bool>(type: "boolean", nullable: true),
+                    projectnotifymessageeveryone = table.Column<bool>(type: "boolean", nullable: true),
+                    projectnotifymilestoneassignee = table.Column<bool>(type: "boolean", nullable: true),
+                    projectnotifynotebookeveryone = table.Column<bool>(type: "boolean", nullable: true),
+                    projectnotifyprivateitemeveryone = table.Column<bool>(type: "boolean", nullable: true),
+                    projectnotifytaskassignee = table.Column<bool>(type: "boolean", nullable: true),
+                    projectnotifybyemailcommentincludeassigned = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectnotifybyemailcommentincludecommentators = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectnotifybyemailcommentincludecompleter = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectnotifybyemailcommentincludecreator = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectnotifybyemailmessageeveryone = table.Column<bool>(type: "boolean", nullable: true),
+                    projectnotifybyemailtaskeveryone = table.Column<bool>(type: "boolean", nullable: true),
+                    projectoverviewstartpage = table.Column<int>(type: "integer", nullable: false),
+                    projectownerid = table.Column<Guid>(type: "uuid", nullable: true),
+                    projectprefs = table.Column<string>(type: "text", nullable: true),
+                    projectprivacyenabled = table.Column<int>(type: "integer", nullable: true, defaultValueSql: "'0'::smallint"),
+                    projectreplybyemailenabled = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectshowpagebilling = table.Column<bool>(type: "boolean", nullable: true),
+                    projectshowpageboard = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectshowpagecomments = table.Column<bool>(type: "boolean", nullable: true),
+                    projectshowpagedashboard = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectshowpagefinance = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectshowpagefiles = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectshowpageforms = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectshowpagegantt = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectshowpagelist = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectshowpagemessages = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectshowpagemilestones = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectshowpagenotebook = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectshowpageriskregister = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectshowpagetable = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectshowpagetasks = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectshowpagetime = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectshowpageweblinks = table.Column<bool>(type: "boolean", nullable: false, defaultValueSql: "true"),
+                    projectskipweekends = table.Column<bool>(type: "boolean", nullable: true),
+                    projectstartdate = table.Column<DateTime>(type: "timestamp with time zone", nullable: true),
+                    projecttasksstartpage = table.Column<int>(type: "integer", nullable: false),
+                    projectstatus = table.Column<int>(type: "integer", nullable: false),
+                    TenantId = table.Column<Guid>(type: "uuid", nullable: true),
+                    projecttype = table.Column<int>(type: "integer", nullable: false),
+                    projectxeroenabled = table.Column<bool>(type: "boolean", nullable: true)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_project", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_project_category_projectcategoryid",
+                        column: x => x.projectcategoryid,
+                        principalSchema: "project",
+                        principalTable: "category",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_project_company_companyid",
+                        column: x => x.companyid,
+                        principalSchema: "project",
+                        principalTable: "company",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
                 });
 
-            modelBuilder.Entity("Pelmenia.Dash.ProjectService.Categories.Category", b =>
-                {
-                    b.HasOne("Pelmenia.Dash.ProjectService.Categories.Category", "ParentCategory")
-                        .WithMany("SubCategories")
-                        .HasForeignKey("ParentCategoryId")
-                        .HasConstraintName("projectcategories_ibfk_1")
-                        .OnDelete(DeleteBehavior.Cascade);
+            migrationBuilder.CreateIndex(
+                name: "idx_projectcategoryparentid",
+                schema: "project",
+                table: "category",
+                column: "parentcategoryid");
 
-                    b.Navigation("ParentCategory");
-                });
+            migrationBuilder.CreateIndex(
+                name: "idx_lastactivity",
+                schema: "project",
+                table: "project",
+                column: "LastModificationTime");
 
-            modelBuilder.Entity("Pelmenia.Dash.ProjectService.Projects.Project", b =>
-                {
-                    b.HasOne("Pelmenia.Dash.ProjectService.Categories.Category", "Category")
-                        .WithMany("Projects")
-                        .HasForeignKey("CategoryId");
+            migrationBuilder.CreateIndex(
+                name: "idx_project_companyid",
+                schema: "project",
+                table: "project",
+                column: "companyid");
 
-                    b.HasOne("Pelmenia.Dash.ProjectService.Companies.Company", "Company")
-                        .WithMany("Projects")
-                        .HasForeignKey("CompanyId")
-                        .OnDelete(DeleteBehavior.Cascade)
-                        .IsRequired();
+            migrationBuilder.CreateIndex(
+                name: "idx_projectcategoryid",
+                schema: "project",
+                table: "project",
+                column: "projectcategoryid");
 
-                    b.Navigation("Category");
+            migrationBuilder.CreateIndex(
+                name: "idx_projectdropboxunique",
+                schema: "project",
+                table: "project",
+                column: "projectdropboxname",
+                unique: true);
 
-                    b.Navigation("Company");
-                });
+            migrationBuilder.CreateIndex(
+                name: "idx_uniqueprojname",
+                schema: "project",
+                table: "project",
+                columns: new[] { "projectname", "companyid" },
+                unique: true);
+        }
 
-            modelBuilder.Entity("Pelmenia.Dash.ProjectService.Categories.Category", b =>
-                {
-                    b.Navigation("Projects");
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropTable(
+                name: "project",
+                schema: "project");
 
-                    b.Navigation("SubCategories");
-                });
+            migrationBuilder.DropTable(
+                name: "category",
+                schema: "project");
 
-            modelBuilder.Entity("Pelmenia.Dash.ProjectService.Companies.Company", b =>
-                {
-                    b.Navigation("Projects");
-                });
-#pragma warning restore 612, 618
+            migrationBuilder.DropTable(
+                name: "company",
+                schema: "project");
         }
     }
 }

@@ -1,0 +1,13 @@
+using System;
+using Volo.Abp.MultiTenancy;
+
+namespace Pelmenia.Dash.ProjectService.Companies;
+
+public class CompanyFile : IMultiTenant
+{
+    public virtual int CompanyId { get; set; }
+
+    public virtual long FileId { get; set; }
+
+    public virtual Guid? TenantId { get; set; }
+}

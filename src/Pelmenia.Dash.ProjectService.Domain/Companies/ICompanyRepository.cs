@@ -1,0 +1,7 @@
+using Volo.Abp.Domain.Repositories;
+
+namespace Pelmenia.Dash.ProjectService.Companies;
+
+public interface ICompanyRepository : IRepository<Company, int>
+{
+}

@@ -1,0 +1,7 @@
+using Volo.Abp.Domain.Repositories;
+
+namespace Pelmenia.Dash.ProjectService.Portfolios;
+
+public interface IPortfolioRepository : IRepository<Portfolio, int>
+{
+}

@@ -1,0 +1,7 @@
+using Volo.Abp.Domain.Repositories;
+
+namespace Pelmenia.Dash.ProjectService.Tags;
+
+public interface ITagsRepository : IRepository<Tags, int>
+{
+}

@@ -1,0 +1,5 @@
+namespace Pelmenia.Dash.ProjectService.EntityFrameworkCore;
+
+public interface IProjectServiceDbContext
+{
+}
