@@ -3,6 +3,7 @@
 using System.Collections.Generic;
 using System.Text.Json;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.ChangeTracking;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 using Volo.Abp.Data;
 using Volo.Abp.Domain.Entities;
@@ -20,8 +21,9 @@ public static class AbpEntityTypeBuilderExtensions
             b.Property<Dictionary<string, object>>(nameof(IHasExtraProperties.ExtraProperties))
                 .IsRequired()
                 .HasConversion(
-                    v => JsonSerializer.Serialize(v, (JsonSerializerOptions)null),
-                    v => JsonSerializer.Deserialize<Dictionary<string, object>>(v, (JsonSerializerOptions)null));
+                    v => ToJson(v),
+                    v => FromJson(v),
+                    new ValueComparer<Dictionary<string, object>>((x, y) => ToJson(x) == ToJson(y), v => ToJson(v).GetHashCode(), v => FromJson(ToJson(v))));
         }
 
         if (typeof(IHasConcurrencyStamp).IsAssignableFrom(type))
@@ -33,5 +35,15 @@ public static class AbpEntityTypeBuilderExtensions
         {
             b.Property<bool>(nameof(ISoftDelete.IsDeleted)).HasDefaultValue(false);
         }
+    }
+
+    private static string ToJson(Dictionary<string, object> value)
+    {
+        return JsonSerializer.Serialize(value);
+    }
+
+    private static Dictionary<string, object> FromJson(string json)
+    {
+        return JsonSerializer.Deserialize<Dictionary<string, object>>(json);
     }
 }

@@ -2,11 +2,9 @@
 using System;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
-using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
 using Pelmenia.Dash.ProjectService.EntityFrameworkCore;
-using Volo.Abp.EntityFrameworkCore;
 
 #nullable disable
 
@@ -19,8 +17,7 @@ namespace Pelmenia.Dash.ProjectService.Migrations
         {
 #pragma warning disable 612, 618
             modelBuilder
-                .HasAnnotation("_Abp_DatabaseProvider", EfCoreDatabaseProvider.PostgreSql)
-                .HasAnnotation("ProductVersion", "8.0.0")
+                .HasAnnotation("ProductVersion", "10.0.15")
                 .HasAnnotation("Relational:MaxIdentifierLength", 63);
 
             NpgsqlModelBuilderExtensions.UseIdentityByDefaultColumns(modelBuilder);
@@ -30,6 +27,8 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                     _ = b.Property<int>("Id")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("integer");
+
+                    NpgsqlPropertyBuilderExtensions.UseIdentityByDefaultColumn(b.Property<int>("Id"));
 
                     _ = b.Property<string>("CategoryColor")
                         .HasMaxLength(6)
@@ -43,26 +42,22 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                         .HasColumnName("name");
 
                     _ = b.Property<DateTime>("CreationTime")
-                        .HasColumnType("timestamp with time zone")
-                        .HasColumnName("CreationTime");
+                        .HasColumnType("timestamp with time zone");
 
                     _ = b.Property<Guid?>("CreatorId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("CreatorId");
+                        .HasColumnType("uuid");
 
                     _ = b.Property<bool>("IsDeleted")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValue(false)
-                        .HasColumnName("IsDeleted");
+                        .HasDefaultValue(false);
 
                     _ = b.Property<int?>("ParentCategoryId")
                         .HasColumnType("int")
                         .HasColumnName("parentcategoryid");
 
                     _ = b.Property<Guid?>("TenantId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("TenantId");
+                        .HasColumnType("uuid");
 
                     _ = b.HasKey("Id");
 
@@ -72,11 +67,29 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                     _ = b.ToTable("category", "project");
                 });
 
+            modelBuilder.Entity("Pelmenia.Dash.ProjectService.Companies.CompanyFile", b =>
+                {
+                    _ = b.Property<int>("CompanyId")
+                        .HasColumnType("integer");
+
+                    _ = b.Property<long>("FileId")
+                        .HasColumnType("bigint");
+
+                    _ = b.Property<Guid?>("TenantId")
+                        .HasColumnType("uuid");
+
+                    _ = b.HasKey("CompanyId", "FileId");
+
+                    _ = b.ToTable("company_files", "project");
+                });
+
             modelBuilder.Entity("Pelmenia.Dash.ProjectService.Company", b =>
                 {
                     _ = b.Property<int>("Id")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("integer");
+
+                    NpgsqlPropertyBuilderExtensions.UseIdentityByDefaultColumn(b.Property<int>("Id"));
 
                     _ = b.Property<string>("AddressCity")
                         .HasMaxLength(100)
@@ -118,20 +131,16 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                         .HasColumnName("countrycode");
 
                     _ = b.Property<DateTime>("CreationTime")
-                        .HasColumnType("timestamp with time zone")
-                        .HasColumnName("CreationTime");
+                        .HasColumnType("timestamp with time zone");
 
                     _ = b.Property<Guid?>("CreatorId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("CreatorId");
+                        .HasColumnType("uuid");
 
                     _ = b.Property<Guid?>("DeleterId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("DeleterId");
+                        .HasColumnType("uuid");
 
                     _ = b.Property<DateTime?>("DeletionTime")
-                        .HasColumnType("timestamp with time zone")
-                        .HasColumnName("DeletionTime");
+                        .HasColumnType("timestamp with time zone");
 
                     _ = b.Property<string>("Email1")
                         .HasMaxLength(100)
@@ -164,8 +173,7 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                     _ = b.Property<bool>("IsDeleted")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValue(false)
-                        .HasColumnName("IsDeleted");
+                        .HasDefaultValue(false);
 
                     _ = b.Property<string>("Language")
                         .IsRequired()
@@ -176,12 +184,10 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                         .HasColumnName("language");
 
                     _ = b.Property<DateTime?>("LastModificationTime")
-                        .HasColumnType("timestamp with time zone")
-                        .HasColumnName("LastModificationTime");
+                        .HasColumnType("timestamp with time zone");
 
                     _ = b.Property<Guid?>("LastModifierId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("LastModifierId");
+                        .HasColumnType("uuid");
 
                     _ = b.Property<string>("LoginBackgroundColor")
                         .HasColumnType("varchar")
@@ -227,8 +233,7 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                         .HasColumnName("status");
 
                     _ = b.Property<Guid?>("TenantId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("TenantId");
+                        .HasColumnType("uuid");
 
                     _ = b.Property<string>("Website")
                         .HasMaxLength(255)
@@ -237,9 +242,155 @@ namespace Pelmenia.Dash.ProjectService.Migrations
 
                     _ = b.HasKey("Id");
 
-                    _ = b.HasAlternateKey("Name");
-
                     _ = b.ToTable("company", "project");
+                });
+
+            modelBuilder.Entity("Pelmenia.Dash.ProjectService.Portfolios.Portfolio", b =>
+                {
+                    _ = b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("integer");
+
+                    NpgsqlPropertyBuilderExtensions.UseIdentityByDefaultColumn(b.Property<int>("Id"));
+
+                    _ = b.Property<string>("ConcurrencyStamp")
+                        .IsConcurrencyToken()
+                        .IsRequired()
+                        .HasMaxLength(40)
+                        .HasColumnType("character varying(40)");
+
+                    _ = b.Property<DateTime>("CreationTime")
+                        .HasColumnType("timestamp with time zone");
+
+                    _ = b.Property<Guid?>("CreatorId")
+                        .HasColumnType("uuid");
+
+                    _ = b.Property<Guid?>("DeleterId")
+                        .HasColumnType("uuid");
+
+                    _ = b.Property<DateTime?>("DeletionTime")
+                        .HasColumnType("timestamp with time zone");
+
+                    _ = b.Property<string>("ExtraProperties")
+                        .IsRequired()
+                        .HasColumnType("text");
+
+                    _ = b.Property<bool>("IsDeleted")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("boolean")
+                        .HasDefaultValue(false);
+
+                    _ = b.Property<DateTime?>("LastModificationTime")
+                        .HasColumnType("timestamp with time zone");
+
+                    _ = b.Property<Guid?>("LastModifierId")
+                        .HasColumnType("uuid");
+
+                    _ = b.Property<DateTime>("LastVisit")
+                        .HasColumnType("timestamp with time zone");
+
+                    _ = b.Property<string>("Name")
+                        .HasColumnType("text");
+
+                    _ = b.Property<int>("Status")
+                        .HasColumnType("integer");
+
+                    _ = b.Property<Guid?>("TenantId")
+                        .HasColumnType("uuid");
+
+                    _ = b.HasKey("Id");
+
+                    _ = b.ToTable("portfolio", "project");
+                });
+
+            modelBuilder.Entity("Pelmenia.Dash.ProjectService.Portfolios.PortfolioProject", b =>
+                {
+                    _ = b.Property<int>("PortfolioId")
+                        .HasColumnType("integer");
+
+                    _ = b.Property<int>("ProjectId")
+                        .HasColumnType("integer");
+
+                    _ = b.Property<Guid?>("TenantId")
+                        .HasColumnType("uuid");
+
+                    _ = b.HasKey("PortfolioId", "ProjectId");
+
+                    _ = b.ToTable("portfolio_project", "project");
+                });
+
+            modelBuilder.Entity("Pelmenia.Dash.ProjectService.Products.Product", b =>
+                {
+                    _ = b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("integer");
+
+                    NpgsqlPropertyBuilderExtensions.UseIdentityByDefaultColumn(b.Property<int>("Id"));
+
+                    _ = b.Property<string>("ConcurrencyStamp")
+                        .IsConcurrencyToken()
+                        .IsRequired()
+                        .HasMaxLength(40)
+                        .HasColumnType("character varying(40)");
+
+                    _ = b.Property<DateTime>("CreationTime")
+                        .HasColumnType("timestamp with time zone");
+
+                    _ = b.Property<Guid?>("CreatorId")
+                        .HasColumnType("uuid");
+
+                    _ = b.Property<Guid?>("DeleterId")
+                        .HasColumnType("uuid");
+
+                    _ = b.Property<DateTime?>("DeletionTime")
+                        .HasColumnType("timestamp with time zone");
+
+                    _ = b.Property<string>("ExtraProperties")
+                        .IsRequired()
+                        .HasColumnType("text");
+
+                    _ = b.Property<bool>("IsDeleted")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("boolean")
+                        .HasDefaultValue(false);
+
+                    _ = b.Property<DateTime?>("LastModificationTime")
+                        .HasColumnType("timestamp with time zone");
+
+                    _ = b.Property<Guid?>("LastModifierId")
+                        .HasColumnType("uuid");
+
+                    _ = b.Property<DateTime>("LastVisit")
+                        .HasColumnType("timestamp with time zone");
+
+                    _ = b.Property<string>("Name")
+                        .HasColumnType("text");
+
+                    _ = b.Property<int>("Status")
+                        .HasColumnType("integer");
+
+                    _ = b.Property<Guid?>("TenantId")
+                        .HasColumnType("uuid");
+
+                    _ = b.HasKey("Id");
+
+                    _ = b.ToTable("product", "project");
+                });
+
+            modelBuilder.Entity("Pelmenia.Dash.ProjectService.Products.ProductProject", b =>
+                {
+                    _ = b.Property<int>("ProductId")
+                        .HasColumnType("integer");
+
+                    _ = b.Property<int>("ProjectId")
+                        .HasColumnType("integer");
+
+                    _ = b.Property<Guid?>("TenantId")
+                        .HasColumnType("uuid");
+
+                    _ = b.HasKey("ProductId", "ProjectId");
+
+                    _ = b.ToTable("product_project", "project");
                 });
 
             modelBuilder.Entity("Pelmenia.Dash.ProjectService.Project", b =>
@@ -247,6 +398,8 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                     _ = b.Property<int>("Id")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("integer");
+
+                    NpgsqlPropertyBuilderExtensions.UseIdentityByDefaultColumn(b.Property<int>("Id"));
 
                     _ = b.Property<bool?>("AllowNotifyAnyone")
                         .HasColumnType("boolean")
@@ -297,28 +450,23 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                         .IsConcurrencyToken()
                         .IsRequired()
                         .HasMaxLength(40)
-                        .HasColumnType("character varying(40)")
-                        .HasColumnName("ConcurrencyStamp");
+                        .HasColumnType("character varying(40)");
 
                     _ = b.Property<DateTime>("CreationTime")
-                        .HasColumnType("timestamp with time zone")
-                        .HasColumnName("CreationTime");
+                        .HasColumnType("timestamp with time zone");
 
                     _ = b.Property<Guid?>("CreatorId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("CreatorId");
+                        .HasColumnType("uuid");
 
                     _ = b.Property<int>("DefaultPrivacy")
                         .HasColumnType("integer")
                         .HasColumnName("projectdefaultprivacy");
 
                     _ = b.Property<Guid?>("DeleterId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("DeleterId");
+                        .HasColumnType("uuid");
 
                     _ = b.Property<DateTime?>("DeletionTime")
-                        .HasColumnType("timestamp with time zone")
-                        .HasColumnName("DeletionTime");
+                        .HasColumnType("timestamp with time zone");
 
                     _ = b.Property<int>("DepartmentId")
                         .ValueGeneratedOnAdd()
@@ -330,31 +478,28 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                         .HasColumnType("text")
                         .HasColumnName("projectdescription");
 
-                    _ = b.Property<bool?>("DirectFileUploadEnabled")
-                        .IsRequired()
+                    _ = b.Property<bool>("DirectFileUploadEnabled")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectdirectfileuploadsenabled");
+                        .HasColumnName("projectdirectfileuploadsenabled")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<string>("DropboxName")
                         .HasMaxLength(50)
                         .HasColumnType("character varying(50)")
                         .HasColumnName("projectdropboxname");
 
-                    _ = b.Property<bool?>("EmailAttachmentEnabled")
-                        .IsRequired()
+                    _ = b.Property<bool>("EmailAttachmentEnabled")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectemailattachmentsenabled");
+                        .HasColumnName("projectemailattachmentsenabled")
+                        .HasDefaultValueSql("true");
 
-                    _ = b.Property<bool?>("EmailNotificationsEnabled")
-                        .IsRequired()
+                    _ = b.Property<bool>("EmailNotificationsEnabled")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectemailnotificationsenabled");
+                        .HasColumnName("projectemailnotificationsenabled")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<DateTime?>("EndDate")
                         .HasColumnType("timestamp with time zone")
@@ -362,8 +507,7 @@ namespace Pelmenia.Dash.ProjectService.Migrations
 
                     _ = b.Property<string>("ExtraProperties")
                         .IsRequired()
-                        .HasColumnType("text")
-                        .HasColumnName("ExtraProperties");
+                        .HasColumnType("text");
 
                     _ = b.Property<string>("HarvestEnabled")
                         .HasColumnType("text")
@@ -373,18 +517,16 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                         .HasColumnType("boolean")
                         .HasColumnName("projecthasarchivedactivity");
 
-                    _ = b.Property<bool?>("IsBillable")
-                        .IsRequired()
+                    _ = b.Property<bool>("IsBillable")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectisbillable");
+                        .HasColumnName("projectisbillable")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<bool>("IsDeleted")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValue(false)
-                        .HasColumnName("IsDeleted");
+                        .HasDefaultValue(false);
 
                     _ = b.Property<bool?>("IsOnboardingProject")
                         .HasColumnType("boolean")
@@ -399,12 +541,10 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                         .HasColumnName("projectlastactivitydate");
 
                     _ = b.Property<DateTime?>("LastModificationTime")
-                        .HasColumnType("timestamp with time zone")
-                        .HasColumnName("LastModificationTime");
+                        .HasColumnType("timestamp with time zone");
 
                     _ = b.Property<Guid?>("LastModifierId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("LastModifierId");
+                        .HasColumnType("uuid");
 
                     _ = b.Property<string>("Logo")
                         .HasMaxLength(255)
@@ -415,41 +555,37 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                         .ValueGeneratedOnAdd()
                         .HasMaxLength(20)
                         .HasColumnType("character varying(20)")
-                        .HasDefaultValueSql("'webserver1'::character varying")
-                        .HasColumnName("projectlogouploadedtoserver");
+                        .HasColumnName("projectlogouploadedtoserver")
+                        .HasDefaultValueSql("'webserver1'::character varying");
 
                     _ = b.Property<string>("Name")
                         .HasMaxLength(255)
                         .HasColumnType("character varying(255)")
                         .HasColumnName("projectname");
 
-                    _ = b.Property<bool?>("NotifyCommentIncludeAssigned")
-                        .IsRequired()
+                    _ = b.Property<bool>("NotifyCommentIncludeAssigned")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectnotifycommentincludeassigned");
+                        .HasColumnName("projectnotifycommentincludeassigned")
+                        .HasDefaultValueSql("true");
 
-                    _ = b.Property<bool?>("NotifyCommentIncludeCommentators")
-                        .IsRequired()
+                    _ = b.Property<bool>("NotifyCommentIncludeCommentators")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectnotifycommentincludecommentators");
+                        .HasColumnName("projectnotifycommentincludecommentators")
+                        .HasDefaultValueSql("true");
 
-                    _ = b.Property<bool?>("NotifyCommentIncludeCompleter")
-                        .IsRequired()
+                    _ = b.Property<bool>("NotifyCommentIncludeCompleter")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectnotifycommentincludecompleter");
+                        .HasColumnName("projectnotifycommentincludecompleter")
+                        .HasDefaultValueSql("true");
 
-                    _ = b.Property<bool?>("NotifyCommentIncludeCreator")
-                        .IsRequired()
+                    _ = b.Property<bool>("NotifyCommentIncludeCreator")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectnotifycommentincludecreator");
+                        .HasColumnName("projectnotifycommentincludecreator")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<bool?>("NotifyEveryone")
                         .HasColumnType("boolean")
@@ -483,33 +619,29 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                         .HasColumnType("boolean")
                         .HasColumnName("projectnotifytaskassignee");
 
-                    _ = b.Property<bool?>("NotifybyEmailCommentIncludeAssigned")
-                        .IsRequired()
+                    _ = b.Property<bool>("NotifybyEmailCommentIncludeAssigned")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectnotifybyemailcommentincludeassigned");
+                        .HasColumnName("projectnotifybyemailcommentincludeassigned")
+                        .HasDefaultValueSql("true");
 
-                    _ = b.Property<bool?>("NotifybyEmailCommentIncludeCommentators")
-                        .IsRequired()
+                    _ = b.Property<bool>("NotifybyEmailCommentIncludeCommentators")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectnotifybyemailcommentincludecommentators");
+                        .HasColumnName("projectnotifybyemailcommentincludecommentators")
+                        .HasDefaultValueSql("true");
 
-                    _ = b.Property<bool?>("NotifybyEmailCommentIncludeCompleter")
-                        .IsRequired()
+                    _ = b.Property<bool>("NotifybyEmailCommentIncludeCompleter")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectnotifybyemailcommentincludecompleter");
+                        .HasColumnName("projectnotifybyemailcommentincludecompleter")
+                        .HasDefaultValueSql("true");
 
-                    _ = b.Property<bool?>("NotifybyEmailCommentincludeCreator")
-                        .IsRequired()
+                    _ = b.Property<bool>("NotifybyEmailCommentincludeCreator")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectnotifybyemailcommentincludecreator");
+                        .HasColumnName("projectnotifybyemailcommentincludecreator")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<bool?>("NotifybyEmailMessageEveryone")
                         .HasColumnType("boolean")
@@ -534,132 +666,119 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                     _ = b.Property<int?>("PrivacyEnabled")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("integer")
-                        .HasDefaultValueSql("'0'::smallint")
-                        .HasColumnName("projectprivacyenabled");
+                        .HasColumnName("projectprivacyenabled")
+                        .HasDefaultValueSql("'0'::smallint");
 
-                    _ = b.Property<bool?>("ReplyByEmailEnabled")
-                        .IsRequired()
+                    _ = b.Property<bool>("ReplyByEmailEnabled")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectreplybyemailenabled");
+                        .HasColumnName("projectreplybyemailenabled")
+                        .HasDefaultValueSql("true");
+
+                    _ = b.Property<Guid?>("ResponsiblePersonId")
+                        .HasColumnType("uuid")
+                        .HasColumnName("responsiblepersonid");
 
                     _ = b.Property<bool?>("ShowPageBillingEnabled")
                         .HasColumnType("boolean")
                         .HasColumnName("projectshowpagebilling");
 
-                    _ = b.Property<bool?>("ShowPageBoard")
-                        .IsRequired()
+                    _ = b.Property<bool>("ShowPageBoard")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectshowpageboard");
+                        .HasColumnName("projectshowpageboard")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<bool?>("ShowPageComments")
                         .HasColumnType("boolean")
                         .HasColumnName("projectshowpagecomments");
 
-                    _ = b.Property<bool?>("ShowPageDashboard")
-                        .IsRequired()
+                    _ = b.Property<bool>("ShowPageDashboard")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectshowpagedashboard");
+                        .HasColumnName("projectshowpagedashboard")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<bool?>("ShowPageFianance")
-                        .HasColumnType("boolean")
-                        .HasColumnName("projectshowpagefianance");
+                        .HasColumnType("boolean");
 
-                    _ = b.Property<bool?>("ShowPageFiles")
-                        .IsRequired()
+                    _ = b.Property<bool>("ShowPageFiles")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectshowpagefiles");
+                        .HasColumnName("projectshowpagefiles")
+                        .HasDefaultValueSql("true");
 
-                    _ = b.Property<bool?>("ShowPageFinance")
-                        .IsRequired()
+                    _ = b.Property<bool>("ShowPageFinance")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectshowpagefinance");
+                        .HasColumnName("projectshowpagefinance")
+                        .HasDefaultValueSql("true");
 
-                    _ = b.Property<bool?>("ShowPageForms")
-                        .IsRequired()
+                    _ = b.Property<bool>("ShowPageForms")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectshowpageforms");
+                        .HasColumnName("projectshowpageforms")
+                        .HasDefaultValueSql("true");
 
-                    _ = b.Property<bool?>("ShowPageGantt")
-                        .IsRequired()
+                    _ = b.Property<bool>("ShowPageGantt")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectshowpagegantt");
+                        .HasColumnName("projectshowpagegantt")
+                        .HasDefaultValueSql("true");
 
-                    _ = b.Property<bool?>("ShowPageList")
-                        .IsRequired()
+                    _ = b.Property<bool>("ShowPageList")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectshowpagelist");
+                        .HasColumnName("projectshowpagelist")
+                        .HasDefaultValueSql("true");
 
-                    _ = b.Property<bool?>("ShowPageMessages")
-                        .IsRequired()
+                    _ = b.Property<bool>("ShowPageMessages")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectshowpagemessages");
+                        .HasColumnName("projectshowpagemessages")
+                        .HasDefaultValueSql("true");
 
-                    _ = b.Property<bool?>("ShowPageMilestones")
-                        .IsRequired()
+                    _ = b.Property<bool>("ShowPageMilestones")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectshowpagemilestones");
+                        .HasColumnName("projectshowpagemilestones")
+                        .HasDefaultValueSql("true");
 
-                    _ = b.Property<bool?>("ShowPageNotebook")
-                        .IsRequired()
+                    _ = b.Property<bool>("ShowPageNotebook")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectshowpagenotebook");
+                        .HasColumnName("projectshowpagenotebook")
+                        .HasDefaultValueSql("true");
 
-                    _ = b.Property<bool?>("ShowPageRiskRegister")
-                        .IsRequired()
+                    _ = b.Property<bool>("ShowPageRiskRegister")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectshowpageriskregister");
+                        .HasColumnName("projectshowpageriskregister")
+                        .HasDefaultValueSql("true");
 
-                    _ = b.Property<bool?>("ShowPageTable")
-                        .IsRequired()
+                    _ = b.Property<bool>("ShowPageTable")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectshowpagetable");
+                        .HasColumnName("projectshowpagetable")
+                        .HasDefaultValueSql("true");
 
-                    _ = b.Property<bool?>("ShowPageTasks")
-                        .IsRequired()
+                    _ = b.Property<bool>("ShowPageTasks")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectshowpagetasks");
+                        .HasColumnName("projectshowpagetasks")
+                        .HasDefaultValueSql("true");
 
-                    _ = b.Property<bool?>("ShowPageTime")
-                        .IsRequired()
+                    _ = b.Property<bool>("ShowPageTime")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectshowpagetime");
+                        .HasColumnName("projectshowpagetime")
+                        .HasDefaultValueSql("true");
 
-                    _ = b.Property<bool?>("ShowPageWebLinks")
-                        .IsRequired()
+                    _ = b.Property<bool>("ShowPageWebLinks")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("projectshowpageweblinks");
+                        .HasColumnName("projectshowpageweblinks")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<bool?>("SkipWeekends")
                         .HasColumnType("boolean")
@@ -682,8 +801,7 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                         .HasColumnName("projecttasksstartpage");
 
                     _ = b.Property<Guid?>("TenantId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("TenantId");
+                        .HasColumnType("uuid");
 
                     _ = b.Property<int>("Type")
                         .HasColumnType("integer")
@@ -695,22 +813,17 @@ namespace Pelmenia.Dash.ProjectService.Migrations
 
                     _ = b.HasKey("Id");
 
-                    _ = b.HasIndex("LastModificationTime")
-                        .HasDatabaseName("idx_lastactivity");
+                    _ = b.HasIndex(new[] { "LastModificationTime" }, "idx_lastactivity");
 
-                    _ = b.HasIndex("CompanyId")
-                        .HasDatabaseName("idx_project_companyid");
+                    _ = b.HasIndex(new[] { "CompanyId" }, "idx_project_companyid");
 
-                    _ = b.HasIndex("CategoryId")
-                        .HasDatabaseName("idx_projectcategoryid");
+                    _ = b.HasIndex(new[] { "CategoryId" }, "idx_projectcategoryid");
 
-                    _ = b.HasIndex("DropboxName")
-                        .IsUnique()
-                        .HasDatabaseName("idx_projectdropboxunique");
+                    _ = b.HasIndex(new[] { "DropboxName" }, "idx_projectdropboxunique")
+                        .IsUnique();
 
-                    _ = b.HasIndex("Name", "CompanyId")
-                        .IsUnique()
-                        .HasDatabaseName("idx_uniqueprojname");
+                    _ = b.HasIndex(new[] { "Name", "CompanyId" }, "idx_uniqueprojname")
+                        .IsUnique();
 
                     _ = b.ToTable("project", "project");
                 });
@@ -720,6 +833,8 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                     _ = b.Property<long>("Id")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("bigint");
+
+                    NpgsqlPropertyBuilderExtensions.UseIdentityByDefaultColumn(b.Property<long>("Id"));
 
                     _ = b.Property<string>("Description")
                         .IsRequired()
@@ -732,15 +847,29 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                         .HasColumnName("projectid");
 
                     _ = b.Property<Guid?>("TenantId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("TenantId");
+                        .HasColumnType("uuid");
 
                     _ = b.HasKey("Id");
 
-                    _ = b.HasIndex("ProjectId")
-                        .HasDatabaseName("idx_projectgoal");
+                    _ = b.HasIndex(new[] { "ProjectId" }, "idx_projectgoal");
 
                     _ = b.ToTable("project_goal", "project");
+                });
+
+            modelBuilder.Entity("Pelmenia.Dash.ProjectService.ProjectTag", b =>
+                {
+                    _ = b.Property<int>("TagId")
+                        .HasColumnType("integer");
+
+                    _ = b.Property<int>("ProjectId")
+                        .HasColumnType("integer");
+
+                    _ = b.Property<Guid?>("TenantId")
+                        .HasColumnType("uuid");
+
+                    _ = b.HasKey("TagId", "ProjectId");
+
+                    _ = b.ToTable("product_tag", "project");
                 });
 
             modelBuilder.Entity("Pelmenia.Dash.ProjectService.ProjectUser", b =>
@@ -756,51 +885,50 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                     _ = b.Property<bool?>("CanAccessInvoiceTracking")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("p_canaccessinvoicetracking");
+                        .HasColumnName("p_canaccessinvoicetracking")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<bool?>("CanAddFiles")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("p_canaddfiles");
+                        .HasColumnName("p_canaddfiles")
+                        .HasDefaultValueSql("true");
 
-                    _ = b.Property<bool?>("CanAddForms")
-                        .IsRequired()
+                    _ = b.Property<bool>("CanAddForms")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("p_canaddforms");
+                        .HasColumnName("p_canaddforms")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<bool?>("CanAddLinks")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("p_canaddlinks");
+                        .HasColumnName("p_canaddlinks")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<bool?>("CanAddMessages")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("p_canaddmessages");
+                        .HasColumnName("p_canaddmessages")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<bool?>("CanAddMilestones")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("p_canaddmilestones");
+                        .HasColumnName("p_canaddmilestones")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<bool?>("CanAddNotebooks")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("p_canaddnotebooks");
+                        .HasColumnName("p_canaddnotebooks")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<bool?>("CanAddProjectUpdates")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("false")
-                        .HasColumnName("p_canaddprojectupdate");
+                        .HasColumnName("p_canaddprojectupdate")
+                        .HasDefaultValueSql("false");
 
                     _ = b.Property<bool?>("CanAddRisks")
                         .HasColumnType("boolean")
@@ -809,14 +937,14 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                     _ = b.Property<bool?>("CanAddTasklists")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("p_canaddtasklists");
+                        .HasColumnName("p_canaddtasklists")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<bool?>("CanAddTasks")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("p_canaddtasks");
+                        .HasColumnName("p_canaddtasks")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<bool>("CanEditAllTasks")
                         .HasColumnType("boolean")
@@ -825,8 +953,8 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                     _ = b.Property<bool?>("CanLogTime")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("p_canlogtime");
+                        .HasColumnName("p_canlogtime")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<bool?>("CanManageCustomFields")
                         .HasColumnType("boolean")
@@ -844,61 +972,56 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                         .HasColumnType("boolean")
                         .HasColumnName("p_canmanageschedule");
 
-                    _ = b.Property<bool?>("CanReceiveEmailNotifications")
-                        .IsRequired()
+                    _ = b.Property<bool>("CanReceiveEmailNotifications")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("receiveemailnotifications");
+                        .HasColumnName("receiveemailnotifications")
+                        .HasDefaultValueSql("true");
 
-                    _ = b.Property<bool?>("CanSetPrivacy")
-                        .IsRequired()
+                    _ = b.Property<bool>("CanSetPrivacy")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("p_cansetprivacy");
+                        .HasColumnName("p_cansetprivacy")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<bool?>("CanViewAllTimelogs")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("p_viewalltimelogs");
+                        .HasColumnName("p_viewalltimelogs")
+                        .HasDefaultValueSql("true");
 
-                    _ = b.Property<bool?>("CanViewEstimatedTime")
-                        .IsRequired()
+                    _ = b.Property<bool>("CanViewEstimatedTime")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("p_viewestimatedtime");
+                        .HasColumnName("p_viewestimatedtime")
+                        .HasDefaultValueSql("true");
 
-                    _ = b.Property<bool?>("CanViewForms")
-                        .IsRequired()
+                    _ = b.Property<bool>("CanViewForms")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("p_canviewforms");
+                        .HasColumnName("p_canviewforms")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<bool?>("CanViewLastActivityDate")
-                        .HasColumnType("boolean")
-                        .HasColumnName("canviewlastactivitydate");
+                        .HasColumnType("boolean");
 
                     _ = b.Property<bool?>("CanViewLinks")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("p_viewlinks");
+                        .HasColumnName("p_viewlinks")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<bool?>("CanViewMessageAndFiles")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("p_viewmessagesandfiles");
+                        .HasColumnName("p_viewmessagesandfiles")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<bool?>("CanViewNotebooks")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("p_viewnotebook");
+                        .HasColumnName("p_viewnotebook")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<bool?>("CanViewProjectBudget")
                         .HasColumnType("boolean")
@@ -907,14 +1030,14 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                     _ = b.Property<bool?>("CanViewProjectMembers")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("false")
-                        .HasColumnName("p_canviewprojectmembers");
+                        .HasColumnName("p_canviewprojectmembers")
+                        .HasDefaultValueSql("false");
 
                     _ = b.Property<bool?>("CanViewProjectUpdates")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("false")
-                        .HasColumnName("p_canviewprojectupdate");
+                        .HasColumnName("p_canviewprojectupdate")
+                        .HasDefaultValueSql("false");
 
                     _ = b.Property<bool?>("CanViewRates")
                         .HasColumnType("boolean")
@@ -923,8 +1046,8 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                     _ = b.Property<bool?>("CanViewRiskRegister")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("p_viewriskregister");
+                        .HasColumnName("p_viewriskregister")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<bool?>("CanViewSchedule")
                         .HasColumnType("boolean")
@@ -933,22 +1056,20 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                     _ = b.Property<bool?>("CanViewTaskAndMilestones")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("p_viewtasksandmilestones");
+                        .HasColumnName("p_viewtasksandmilestones")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<bool?>("CanViewTimelogs")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("true")
-                        .HasColumnName("p_viewtimelog");
+                        .HasColumnName("p_viewtimelog")
+                        .HasDefaultValueSql("true");
 
                     _ = b.Property<DateTime>("CreationTime")
-                        .HasColumnType("timestamp with time zone")
-                        .HasColumnName("CreationTime");
+                        .HasColumnType("timestamp with time zone");
 
                     _ = b.Property<Guid?>("CreatorId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("CreatorId");
+                        .HasColumnType("uuid");
 
                     _ = b.Property<bool>("IsObserving")
                         .HasColumnType("boolean")
@@ -957,8 +1078,8 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                     _ = b.Property<bool?>("IsProjectAdminstrator")
                         .ValueGeneratedOnAdd()
                         .HasColumnType("boolean")
-                        .HasDefaultValueSql("false")
-                        .HasColumnName("p_projectadministrator");
+                        .HasColumnName("p_projectadministrator")
+                        .HasDefaultValueSql("false");
 
                     _ = b.Property<bool>("IsStarred")
                         .HasColumnType("boolean")
@@ -969,22 +1090,70 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                         .HasColumnName("lastactivitydatetime");
 
                     _ = b.Property<Guid?>("TenantId")
-                        .HasColumnType("uuid")
-                        .HasColumnName("TenantId");
+                        .HasColumnType("uuid");
 
                     _ = b.HasKey("ProjectId", "UserId")
                         .HasName("idx_primary");
 
-                    _ = b.HasIndex("UserId", "LastActivityDatetime")
-                        .HasDatabaseName("idx_user_last_idx");
+                    _ = b.HasIndex(new[] { "UserId", "LastActivityDatetime" }, "idx_user_last_idx");
 
-                    _ = b.HasIndex("UserId", "IsStarred")
-                        .HasDatabaseName("idx_userid");
+                    _ = b.HasIndex(new[] { "UserId", "IsStarred" }, "idx_userid");
 
-                    _ = b.HasIndex("UserId", "ProjectId")
-                        .HasDatabaseName("idx_userproject");
+                    _ = b.HasIndex(new[] { "UserId", "ProjectId" }, "idx_userproject");
 
                     _ = b.ToTable("project_user", "project");
+                });
+
+            modelBuilder.Entity("Pelmenia.Dash.ProjectService.Tags.Tags", b =>
+                {
+                    _ = b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("integer");
+
+                    NpgsqlPropertyBuilderExtensions.UseIdentityByDefaultColumn(b.Property<int>("Id"));
+
+                    _ = b.Property<string>("ConcurrencyStamp")
+                        .IsConcurrencyToken()
+                        .IsRequired()
+                        .HasMaxLength(40)
+                        .HasColumnType("character varying(40)");
+
+                    _ = b.Property<DateTime>("CreationTime")
+                        .HasColumnType("timestamp with time zone");
+
+                    _ = b.Property<Guid?>("CreatorId")
+                        .HasColumnType("uuid");
+
+                    _ = b.Property<Guid?>("DeleterId")
+                        .HasColumnType("uuid");
+
+                    _ = b.Property<DateTime?>("DeletionTime")
+                        .HasColumnType("timestamp with time zone");
+
+                    _ = b.Property<string>("ExtraProperties")
+                        .IsRequired()
+                        .HasColumnType("text");
+
+                    _ = b.Property<bool>("IsDeleted")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("boolean")
+                        .HasDefaultValue(false);
+
+                    _ = b.Property<DateTime?>("LastModificationTime")
+                        .HasColumnType("timestamp with time zone");
+
+                    _ = b.Property<Guid?>("LastModifierId")
+                        .HasColumnType("uuid");
+
+                    _ = b.Property<string>("Name")
+                        .HasColumnType("text");
+
+                    _ = b.Property<Guid?>("TenantId")
+                        .HasColumnType("uuid");
+
+                    _ = b.HasKey("Id");
+
+                    _ = b.ToTable("tags", "project");
                 });
 
             modelBuilder.Entity("Pelmenia.Dash.ProjectService.Category", b =>
@@ -992,7 +1161,7 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                     _ = b.HasOne("Pelmenia.Dash.ProjectService.Category", "ParentCategory")
                         .WithMany("SubCategories")
                         .HasForeignKey("ParentCategoryId")
-                        .OnDelete(DeleteBehavior.SetNull)
+                        .OnDelete(DeleteBehavior.Cascade)
                         .HasConstraintName("projectcategories_ibfk_1");
 
                     _ = b.Navigation("ParentCategory");
@@ -1007,8 +1176,8 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                     _ = b.HasOne("Pelmenia.Dash.ProjectService.Company", "Company")
                         .WithMany("Projects")
                         .HasForeignKey("CompanyId")
-                        .IsRequired()
-                        .OnDelete(DeleteBehavior.Cascade);
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
 
                     _ = b.Navigation("Category");
 
@@ -1020,8 +1189,8 @@ namespace Pelmenia.Dash.ProjectService.Migrations
                     _ = b.HasOne("Pelmenia.Dash.ProjectService.Project", "Project")
                         .WithMany()
                         .HasForeignKey("ProjectId")
-                        .IsRequired()
-                        .OnDelete(DeleteBehavior.Cascade);
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
 
                     _ = b.Navigation("Project");
                 });

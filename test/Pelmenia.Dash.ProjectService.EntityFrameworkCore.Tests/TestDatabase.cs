@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using Npgsql;
+using Volo.Abp;
+using Volo.Abp.Modularity;
+
+namespace Pelmenia.Dash.ProjectService.EntityFrameworkCore;
+
+[DependsOn(typeof(ProjectServiceEntityFrameworkCoreModule))]
+public class ProjectServiceTestModule : AbpModule
+{
+}
+
+/* An empty database of its own on the local server, dropped when disposed. */
+public sealed class TestDatabase : IAsyncDisposable
+{
+    private const string ServerConnectionString = "Host=localhost;Port=5432;Username=postgres;Password=postgres";
+
+    public string Name { get; } = "projectservice_test_" + Guid.NewGuid().ToString("N");
+
+    public string ConnectionString => ServerConnectionString + ";Database=" + Name;
+
+    public static async Task<TestDatabase> CreateAsync()
+    {
+        var database = new TestDatabase();
+        await ExecuteAsync($"CREATE DATABASE \"{database.Name}\"");
+        return database;
+    }
+
+    /* Starts an application whose module depends on ProjectServiceEntityFrameworkCoreModule. */
+    public static Task<AbpApplication> StartApplicationAsync(Dictionary<string, string> settings)
+    {
+        return AbpApplicationFactory.CreateAsync<ProjectServiceTestModule>(options =>
+            options.Services.AddSingleton<IConfiguration>(new ConfigurationBuilder().AddInMemoryCollection(settings).Build()));
+    }
+
+    public async ValueTask DisposeAsync()
+    {
+        NpgsqlConnection.ClearAllPools();
+        await ExecuteAsync($"DROP DATABASE IF EXISTS \"{Name}\" WITH (FORCE)");
+    }
+
+    private static async Task ExecuteAsync(string sql)
+    {
+        await using var connection = new NpgsqlConnection(ServerConnectionString);
+        await connection.OpenAsync();
+        await using var command = new NpgsqlCommand(sql, connection);
+        await command.ExecuteNonQueryAsync();
+    }
+}
