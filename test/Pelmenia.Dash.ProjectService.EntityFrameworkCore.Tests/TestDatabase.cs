@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Npgsql;
 using Volo.Abp;
 using Volo.Abp.Modularity;
+using Xunit;
 
 namespace Pelmenia.Dash.ProjectService.EntityFrameworkCore;
 
@@ -49,5 +51,27 @@ public sealed class TestDatabase : IAsyncDisposable
         await connection.OpenAsync();
         await using var command = new NpgsqlCommand(sql, connection);
         await command.ExecuteNonQueryAsync();
+    }
+}
+
+/* One application on a database migrated by the project's migrations, shared by a test class. */
+public sealed class MigratedApplication : IAsyncLifetime
+{
+    private TestDatabase _database;
+
+    public AbpApplication Application { get; private set; }
+
+    public async Task InitializeAsync()
+    {
+        _database = await TestDatabase.CreateAsync();
+        Application = await TestDatabase.StartApplicationAsync(new() { ["ConnectionStrings:ProjectService"] = _database.ConnectionString });
+        using var scope = Application.ServiceProvider.CreateScope();
+        await scope.ServiceProvider.GetRequiredService<ProjectServiceDbContext>().Database.MigrateAsync();
+    }
+
+    public async Task DisposeAsync()
+    {
+        Application.Dispose();
+        await _database.DisposeAsync();
     }
 }
