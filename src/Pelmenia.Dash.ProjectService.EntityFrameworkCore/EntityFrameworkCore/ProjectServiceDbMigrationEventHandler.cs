@@ -38,7 +38,6 @@ public class ProjectServiceDbMigrationEventHandler : EfCoreDatabaseMigrationEven
 
     public ProjectServiceDbMigrationEventHandler(
 
-        string databaseName,
 
         ICurrentTenant currentTenant,
 
@@ -52,7 +51,7 @@ public class ProjectServiceDbMigrationEventHandler : EfCoreDatabaseMigrationEven
 
         IAbpDistributedLock distributedLock)
 
-        : base(databaseName,
+        : base(ProjectServiceDbProperties.ConnectionStringName,
 
             currentTenant,
 
