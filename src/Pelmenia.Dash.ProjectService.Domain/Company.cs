@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
 using Volo.Abp.Domain.Entities.Auditing;
-using Volo.Abp.MultiTenancy;
 
 namespace Pelmenia.Dash.ProjectService;
 
-public class Company : FullAuditedEntity<int>, IMultiTenant
+public class Company : FullAuditedEntity<int>
 {
     public virtual Guid? TenantId { get; set; }
 

@@ -1,10 +1,9 @@
 using System;
 using Volo.Abp.Domain.Entities;
-using Volo.Abp.MultiTenancy;
 
 namespace Pelmenia.Dash.ProjectService;
 
-public class ProjectGoal : Entity<long>, IMultiTenant
+public class ProjectGoal : Entity<long>
 {
     public virtual Guid? TenantId { get; set; }
 

@@ -1,9 +1,8 @@
 using System;
-using Volo.Abp.MultiTenancy;
 
 namespace Pelmenia.Dash.ProjectService;
 
-public class ProjectTag : IMultiTenant
+public class ProjectTag
 {
     public virtual int TagId { get; set; }
 

@@ -1,10 +1,9 @@
 using System;
 using Volo.Abp.Domain.Entities.Auditing;
-using Volo.Abp.MultiTenancy;
 
 namespace Pelmenia.Dash.ProjectService;
 
-public class ProjectUser : IHasCreationTime, IMultiTenant
+public class ProjectUser : IHasCreationTime
 {
     public virtual int ProjectId { get; set; }
 

@@ -8,11 +8,6 @@ using Microsoft.Extensions.Configuration;
 
 namespace Volo.Abp.MultiTenancy;
 
-public interface IMultiTenant
-{
-    Guid? TenantId { get; }
-}
-
 public interface ICurrentTenant
 {
 }

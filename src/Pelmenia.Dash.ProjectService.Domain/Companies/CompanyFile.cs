@@ -1,9 +1,8 @@
 using System;
-using Volo.Abp.MultiTenancy;
 
 namespace Pelmenia.Dash.ProjectService.Companies;
 
-public class CompanyFile : IMultiTenant
+public class CompanyFile
 {
     public virtual int CompanyId { get; set; }
 

@@ -1,9 +1,8 @@
 using System;
-using Volo.Abp.MultiTenancy;
 
 namespace Pelmenia.Dash.ProjectService.Portfolios;
 
-public class PortfolioProject : IMultiTenant
+public class PortfolioProject
 {
     public virtual int PortfolioId { get; set; }
 

@@ -1,10 +1,9 @@
 using System;
 using Volo.Abp.Domain.Entities.Auditing;
-using Volo.Abp.MultiTenancy;
 
 namespace Pelmenia.Dash.ProjectService.Products;
 
-public class Product : FullAuditedAggregateRoot<int>, IMultiTenant
+public class Product : FullAuditedAggregateRoot<int>
 {
     public virtual Guid? TenantId { get; set; }
 

@@ -1,9 +1,8 @@
 using System;
-using Volo.Abp.MultiTenancy;
 
 namespace Pelmenia.Dash.ProjectService.Products;
 
-public class ProductProject : IMultiTenant
+public class ProductProject
 {
     public virtual int ProductId { get; set; }
 

@@ -1,10 +1,9 @@
 using System;
 using Volo.Abp.Domain.Entities.Auditing;
-using Volo.Abp.MultiTenancy;
 
 namespace Pelmenia.Dash.ProjectService.Tags;
 
-public class Tags : FullAuditedAggregateRoot<int>, IMultiTenant
+public class Tags : FullAuditedAggregateRoot<int>
 {
     public virtual Guid? TenantId { get; set; }
 
