@@ -13,12 +13,12 @@ namespace Volo.Abp.Domain.Entities
 
     public interface IHasConcurrencyStamp
     {
-        string ConcurrencyStamp { get; set; }
+        string ConcurrencyStamp { get; }
     }
 
     public interface ISoftDelete
     {
-        bool IsDeleted { get; set; }
+        bool IsDeleted { get; }
     }
 }
 
