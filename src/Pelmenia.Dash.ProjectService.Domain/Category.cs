@@ -2,10 +2,11 @@ using System;
 using System.Collections.Generic;
 using Volo.Abp.Domain.Entities;
 using Volo.Abp.Domain.Entities.Auditing;
+using Volo.Abp.MultiTenancy;
 
 namespace Pelmenia.Dash.ProjectService;
 
-public class Category : CreationAuditedEntity<int>, ISoftDelete
+public class Category : CreationAuditedEntity<int>, ISoftDelete, IMultiTenant
 {
     public virtual Guid? TenantId { get; set; }
 

@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
 using Volo.Abp.Domain.Entities.Auditing;
+using Volo.Abp.MultiTenancy;
 
 namespace Pelmenia.Dash.ProjectService;
 
-public class Company : FullAuditedEntity<int>
+public class Company : FullAuditedEntity<int>, IMultiTenant
 {
     public virtual Guid? TenantId { get; set; }
 

@@ -1,9 +1,10 @@
 using System;
 using Volo.Abp.Domain.Entities;
+using Volo.Abp.MultiTenancy;
 
 namespace Pelmenia.Dash.ProjectService;
 
-public class ProjectGoal : Entity<long>
+public class ProjectGoal : Entity<long>, IMultiTenant
 {
     public virtual Guid? TenantId { get; set; }
 

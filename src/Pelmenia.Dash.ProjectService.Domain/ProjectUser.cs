@@ -1,9 +1,11 @@
 using System;
+using Volo.Abp.Domain.Entities;
 using Volo.Abp.Domain.Entities.Auditing;
+using Volo.Abp.MultiTenancy;
 
 namespace Pelmenia.Dash.ProjectService;
 
-public class ProjectUser : IHasCreationTime
+public class ProjectUser : Entity, IHasCreationTime, IMultiTenant
 {
     public virtual int ProjectId { get; set; }
 
@@ -92,4 +94,9 @@ public class ProjectUser : IHasCreationTime
     public virtual Guid? TenantId { get; set; }
 
     public virtual Project Project { get; set; }
+
+    public override object[] GetKeys()
+    {
+        return new object[] { ProjectId, UserId };
+    }
 }

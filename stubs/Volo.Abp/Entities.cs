@@ -6,9 +6,24 @@ using Volo.Abp.Data;
 
 namespace Volo.Abp.Domain.Entities
 {
-    public abstract class Entity<TKey>
+    public interface IEntity
+    {
+        object[] GetKeys();
+    }
+
+    public abstract class Entity : IEntity
+    {
+        public abstract object[] GetKeys();
+    }
+
+    public abstract class Entity<TKey> : Entity
     {
         public virtual TKey Id { get; protected set; }
+
+        public override object[] GetKeys()
+        {
+            return new object[] { Id };
+        }
     }
 
     public interface IHasConcurrencyStamp

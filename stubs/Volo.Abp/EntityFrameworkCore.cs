@@ -33,9 +33,24 @@ public enum EfCoreDatabaseProvider
 public abstract class AbpDbContext<TDbContext> : DbContext
     where TDbContext : DbContext
 {
+    public ICurrentTenant CurrentTenant { get; set; }
+
+    protected Guid? CurrentTenantId => CurrentTenant?.Id;
+
     protected AbpDbContext(DbContextOptions<TDbContext> options)
         : base(options)
     {
+    }
+
+    /* Each multi-tenant entity is seen by its own tenant alone (the host sees those of no tenant). */
+    protected override void OnModelCreating(ModelBuilder modelBuilder)
+    {
+        foreach (var entityType in modelBuilder.Model.GetEntityTypes().Where(e => typeof(IMultiTenant).IsAssignableFrom(e.ClrType)).ToList())
+        {
+            typeof(AbpDbContext<TDbContext>).GetMethod(nameof(ConfigureMultiTenantFilter), BindingFlags.Instance | BindingFlags.NonPublic)
+                .MakeGenericMethod(entityType.ClrType)
+                .Invoke(this, new object[] { modelBuilder });
+        }
     }
 
     public override Task<int> SaveChangesAsync(bool acceptAllChangesOnSuccess, CancellationToken cancellationToken = default)
@@ -45,7 +60,18 @@ public abstract class AbpDbContext<TDbContext> : DbContext
             entry.Entity.CreationTime = DateTime.UtcNow;
         }
 
+        foreach (var entry in ChangeTracker.Entries<IMultiTenant>().Where(e => e.State == EntityState.Added && e.Entity.TenantId == null))
+        {
+            entry.Property(nameof(IMultiTenant.TenantId)).CurrentValue = CurrentTenantId;
+        }
+
         return base.SaveChangesAsync(acceptAllChangesOnSuccess, cancellationToken);
+    }
+
+    private void ConfigureMultiTenantFilter<TEntity>(ModelBuilder modelBuilder)
+        where TEntity : class
+    {
+        modelBuilder.Entity<TEntity>().HasQueryFilter(e => EF.Property<Guid?>(e, nameof(IMultiTenant.TenantId)) == CurrentTenantId);
     }
 }
 
@@ -139,7 +165,7 @@ public class AbpDbContextRegistrationOptions
     /* Puts TRepository behind the entity's repository types and its own interfaces. */
     public void AddRepository<TEntity, TRepository>()
         where TRepository : IRepository<TEntity>
-        where TEntity : class
+        where TEntity : class, IEntity
     {
         foreach (var serviceType in typeof(TRepository).GetInterfaces())
         {
@@ -171,7 +197,9 @@ public static class AbpEfCoreServiceCollectionExtensions
             var configuration = serviceProvider.GetRequiredService<IConfiguration>();
             var connectionString = configuration.GetConnectionString(typeof(TDbContext).GetCustomAttribute<ConnectionStringNameAttribute>().Name)
                                    ?? configuration.GetConnectionString("Default");
-            return serviceProvider.GetRequiredService<IOptions<AbpDbContextOptions>>().Value.CreateDbContext<TDbContext>(connectionString);
+            var dbContext = serviceProvider.GetRequiredService<IOptions<AbpDbContextOptions>>().Value.CreateDbContext<TDbContext>(connectionString);
+            dbContext.CurrentTenant = serviceProvider.GetRequiredService<ICurrentTenant>();
+            return dbContext;
         });
         services.AddScoped<IDbContextProvider<TDbContext>, DbContextProvider<TDbContext>>();
         optionsBuilder(new AbpDbContextRegistrationOptions(typeof(TDbContext), services));

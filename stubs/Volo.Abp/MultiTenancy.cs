@@ -3,17 +3,54 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Extensions.Configuration;
 
 namespace Volo.Abp.MultiTenancy;
 
-public interface ICurrentTenant
+public interface IMultiTenant
 {
+    Guid? TenantId { get; }
 }
 
+public interface ICurrentTenant
+{
+    Guid? Id { get; }
+
+    IDisposable Change(Guid? id);
+}
+
+/* The tenant that the running flow works for (none: the host), until what Change returns is disposed. */
 public class CurrentTenant : ICurrentTenant
 {
+    private readonly AsyncLocal<Guid?> _id = new();
+
+    public Guid? Id => _id.Value;
+
+    public IDisposable Change(Guid? id)
+    {
+        var previous = new PreviousTenant(_id, _id.Value);
+        _id.Value = id;
+        return previous;
+    }
+
+    private sealed class PreviousTenant : IDisposable
+    {
+        private readonly AsyncLocal<Guid?> _id;
+        private readonly Guid? _previousId;
+
+        public PreviousTenant(AsyncLocal<Guid?> id, Guid? previousId)
+        {
+            _id = id;
+            _previousId = previousId;
+        }
+
+        public void Dispose()
+        {
+            _id.Value = _previousId;
+        }
+    }
 }
 
 public class TenantConfiguration

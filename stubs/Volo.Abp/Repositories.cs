@@ -10,7 +10,7 @@ using Volo.Abp.EntityFrameworkCore;
 namespace Volo.Abp.Domain.Repositories
 {
     public interface IRepository<TEntity>
-        where TEntity : class
+        where TEntity : class, IEntity
     {
         Task<IQueryable<TEntity>> GetQueryableAsync();
 
@@ -31,7 +31,7 @@ namespace Volo.Abp.Domain.Repositories.EntityFrameworkCore
 {
     public class EfCoreRepository<TDbContext, TEntity> : IRepository<TEntity>
         where TDbContext : DbContext
-        where TEntity : class
+        where TEntity : class, IEntity
     {
         private readonly IDbContextProvider<TDbContext> _dbContextProvider;
 

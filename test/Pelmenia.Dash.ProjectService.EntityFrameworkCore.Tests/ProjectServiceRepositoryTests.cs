@@ -9,6 +9,7 @@ using Pelmenia.Dash.ProjectService.Products;
 using Pelmenia.Dash.ProjectService.Tags;
 using Volo.Abp.Domain.Repositories;
 using Volo.Abp.Domain.Repositories.EntityFrameworkCore;
+using Volo.Abp.MultiTenancy;
 using Xunit;
 
 namespace Pelmenia.Dash.ProjectService.EntityFrameworkCore;
@@ -142,6 +143,30 @@ public class ProjectServiceRepositoryTests : IClassFixture<MigratedApplication>
 
             Assert.Equal("urgent", tags.Single(t => t.Id == tagId).Name);
             Assert.Equal(new[] { 5, 6 }, projectTags.Where(t => t.TagId == tagId).Select(t => t.ProjectId).Order());
+        }
+    }
+
+    [Fact]
+    public async Task Gives_a_new_tag_the_current_tenant_and_shows_it_to_that_tenant_alone()
+    {
+        var currentTenant = _serviceProvider.GetRequiredService<ICurrentTenant>();
+        var tenantId = Guid.NewGuid();
+        int tagId;
+        using (currentTenant.Change(tenantId))
+        using (var scope = _serviceProvider.CreateScope())
+        {
+            tagId = (await scope.ServiceProvider.GetRequiredService<ITagsRepository>().InsertAsync(new Tags.Tags { Name = "internal" })).Id;
+        }
+
+        foreach (var (readerId, seen) in new[] { (tenantId, true), (Guid.NewGuid(), false), ((Guid?)null, false) })
+        {
+            using (currentTenant.Change(readerId))
+            using (var scope = _serviceProvider.CreateScope())
+            {
+                var tags = await scope.ServiceProvider.GetRequiredService<ITagsRepository>().GetListAsync();
+
+                Assert.Equal(seen ? new Guid?[] { tenantId } : new Guid?[0], tags.Where(t => t.Id == tagId).Select(t => t.TenantId));
+            }
         }
     }
 

@@ -1,9 +1,10 @@
 using System;
 using Volo.Abp.Domain.Entities.Auditing;
+using Volo.Abp.MultiTenancy;
 
 namespace Pelmenia.Dash.ProjectService.Portfolios;
 
-public class Portfolio : FullAuditedAggregateRoot<int>
+public class Portfolio : FullAuditedAggregateRoot<int>, IMultiTenant
 {
     public virtual Guid? TenantId { get; set; }
 
