@@ -7,6 +7,7 @@ using Pelmenia.Dash.ProjectService.Companies;
 using Pelmenia.Dash.ProjectService.EntityFrameworkCore;
 using Volo.Abp;
 using Volo.Abp.Modularity;
+using Volo.Abp.Uow;
 
 namespace Pelmenia.Dash.ProjectService.Example;
 
@@ -23,6 +24,7 @@ public static class Program
     public static async Task Main(string[] args)
     {
         using var application = await AbpApplicationFactory.CreateAsync<ExampleModule>();
+        await application.InitializeAsync();
         using var scope = application.ServiceProvider.CreateScope();
         await scope.ServiceProvider.GetRequiredService<ProjectServiceDbContext>().Database.MigrateAsync();
 
@@ -30,6 +32,7 @@ public static class Program
         var projectRepository = scope.ServiceProvider.GetRequiredService<IProjectRepository>();
         await projectRepository.InsertAsync(new Project { Name = args[1], CompanyId = company.Id });
 
+        using var unitOfWork = scope.ServiceProvider.GetRequiredService<IUnitOfWorkManager>().Begin();
         foreach (var project in await (await projectRepository.GetQueryableAsync()).Include(p => p.Company).OrderBy(p => p.Id).ToListAsync())
         {
             Console.WriteLine($"{project.Name} ({project.Company.Name})");

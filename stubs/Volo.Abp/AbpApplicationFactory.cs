@@ -25,11 +25,20 @@ public class AbpApplicationCreationOptions
 
 public sealed class AbpApplication : IDisposable
 {
-    public IServiceProvider ServiceProvider { get; }
+    private readonly IServiceCollection _services;
 
-    internal AbpApplication(IServiceProvider serviceProvider)
+    public IServiceProvider ServiceProvider { get; private set; }
+
+    internal AbpApplication(IServiceCollection services)
     {
-        ServiceProvider = serviceProvider;
+        _services = services;
+    }
+
+    /* Builds the service provider: the application's services are there from then on. */
+    public Task InitializeAsync()
+    {
+        ServiceProvider = _services.BuildServiceProvider();
+        return Task.CompletedTask;
     }
 
     public void Dispose()
@@ -41,8 +50,8 @@ public sealed class AbpApplication : IDisposable
 public static class AbpApplicationFactory
 {
     /* Loads the startup module and every module in its DependsOn graph once, dependencies first,
-     * lets each configure the shared services, registers the distributed event handlers of the
-     * modules' assemblies and builds the service provider. */
+     * lets each configure the shared services and registers the distributed event handlers of the
+     * modules' assemblies; InitializeAsync builds the service provider. */
     public static Task<AbpApplication> CreateAsync<TStartupModule>(Action<AbpApplicationCreationOptions> optionsAction = null)
         where TStartupModule : AbpModule
     {
@@ -71,7 +80,7 @@ public static class AbpApplicationFactory
             }
         }
 
-        return Task.FromResult(new AbpApplication(services.BuildServiceProvider()));
+        return Task.FromResult(new AbpApplication(services));
     }
 
     private static void AddModule(Type moduleType, List<AbpModule> modules)

@@ -33,10 +33,12 @@ public sealed class TestDatabase : IAsyncDisposable
     }
 
     /* Starts an application whose module depends on ProjectServiceEntityFrameworkCoreModule. */
-    public static Task<AbpApplication> StartApplicationAsync(Dictionary<string, string> settings)
+    public static async Task<AbpApplication> StartApplicationAsync(Dictionary<string, string> settings)
     {
-        return AbpApplicationFactory.CreateAsync<ProjectServiceTestModule>(options =>
+        var application = await AbpApplicationFactory.CreateAsync<ProjectServiceTestModule>(options =>
             options.Services.AddSingleton<IConfiguration>(new ConfigurationBuilder().AddInMemoryCollection(settings).Build()));
+        await application.InitializeAsync();
+        return application;
     }
 
     public async ValueTask DisposeAsync()
