@@ -45,7 +45,7 @@ public abstract class AbpDbContext<TDbContext> : DbContext
     /* Each multi-tenant entity is seen by its own tenant alone (the host sees those of no tenant). */
     protected override void OnModelCreating(ModelBuilder modelBuilder)
     {
-        foreach (var entityType in modelBuilder.Model.GetEntityTypes().Where(e => typeof(IMultiTenant).IsAssignableFrom(e.ClrType)).ToList())
+        foreach (var entityType in modelBuilder.Model.GetEntityTypes().Where(e => typeof(IMultiTenant).IsAssignableFrom(e.ClrType)))
         {
             typeof(AbpDbContext<TDbContext>).GetMethod(nameof(ConfigureMultiTenantFilter), BindingFlags.Instance | BindingFlags.NonPublic)
                 .MakeGenericMethod(entityType.ClrType)
