@@ -24,18 +24,6 @@ public class ProjectServiceDbMigrationEventHandler : EfCoreDatabaseMigrationEven
 
 {
 
-    private readonly ICurrentTenant _currentTenant;
-
-
-
-    private readonly IUnitOfWorkManager _unitOfWorkManager;
-
-
-
-    protected readonly IAbpDistributedLock _distributedLock;
-
-
-
     public ProjectServiceDbMigrationEventHandler(
 
 
