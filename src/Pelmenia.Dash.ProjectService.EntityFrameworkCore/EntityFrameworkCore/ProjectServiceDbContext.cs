@@ -8,7 +8,7 @@ using Volo.Abp.EntityFrameworkCore;
 namespace Pelmenia.Dash.ProjectService.EntityFrameworkCore
 {
 
-    [ConnectionStringName("ProjectService")]
+    [ConnectionStringName(ProjectServiceDbProperties.ConnectionStringName)]
     public class ProjectServiceDbContext :
         AbpDbContext<ProjectServiceDbContext>,
         IProjectServiceDbContext

@@ -23,7 +23,7 @@ namespace Pelmenia.Dash.ProjectService.EntityFrameworkCore
         private static string GetConnectionStringFromConfiguration()
         {
             return BuildConfiguration()
-                .GetConnectionString("ProjectService");
+                .GetConnectionString(ProjectServiceDbProperties.ConnectionStringName);
         }
 
         private static IConfigurationRoot BuildConfiguration()

@@ -71,7 +71,7 @@ public class ProjectServiceDbMigrationEventHandler : EfCoreDatabaseMigrationEven
 
 
 
-        if (string.Equals(eventData.ConnectionStringName, "ProjectService",
+        if (string.Equals(eventData.ConnectionStringName, ProjectServiceDbProperties.ConnectionStringName,
 
                 StringComparison.InvariantCultureIgnoreCase))
 
