@@ -11,8 +11,6 @@ namespace Pelmenia.Dash.ProjectService.EntityFrameworkCore
     {
         public ProjectServiceDbContext CreateDbContext(string[] args)
         {
-            BuildConfiguration();
-
             var builder = new DbContextOptionsBuilder<ProjectServiceDbContext>()
                 .UseNpgsql(GetConnectionStringFromConfiguration(), b =>
                     b.MigrationsHistoryTable("__ProjectService_Migrations"));
