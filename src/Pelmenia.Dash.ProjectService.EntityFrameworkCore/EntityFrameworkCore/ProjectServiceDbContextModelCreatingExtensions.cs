@@ -90,7 +90,6 @@ public static class ProjectServiceDbContextModelCreatingExtensions
             entity.Property(e => e.ShowPageFinance).IsRequired().HasDefaultValueSql("true").HasColumnName("projectshowpagefinance");
             entity.Property(e => e.ShowPageForms).IsRequired().HasDefaultValueSql("true").HasColumnName("projectshowpageforms");
             entity.Property(e => e.ShowPageGantt).IsRequired().HasDefaultValueSql("true").HasColumnName("projectshowpagegantt");
-            entity.Property(e => e.ShowPageWebLinks).IsRequired().HasDefaultValueSql("true").HasColumnName("projectshowpagelinks");
             entity.Property(e => e.ShowPageList).IsRequired().HasDefaultValueSql("true").HasColumnName("projectshowpagelist");
             entity.Property(e => e.ShowPageMessages).IsRequired().HasDefaultValueSql("true").HasColumnName("projectshowpagemessages");
             entity.Property(e => e.ShowPageMilestones).IsRequired().HasDefaultValueSql("true").HasColumnName("projectshowpagemilestones");
